@@ -132,9 +132,9 @@ namespace NAVObjectComparer
                 // Is it newer or is the latest modified
                 if (secondaryObject.DateAndTime > primaryObject.DateAndTime)
                     return NAVComparisonResultType.Newer;
-                // Equal timestamps fall through to the remaining checks.
                 if (secondaryObject.DateAndTime < primaryObject.DateAndTime)
                     return NAVComparisonResultType.Older;
+                // Equal timestamps fall through to the remaining checks.
 
                 // Is the version list different
                 if (secondaryObject.VersionList != primaryObject.VersionList)
@@ -151,12 +151,12 @@ namespace NAVObjectComparer
                 // Is the compiled property different
                 if (secondaryObject.Compiled && !primaryObject.Compiled)
                     return NAVComparisonResultType.Compiled;
-                // BLOB size is checked last and can be suppressed by ignoreBlobSize, so such
-                // objects count as Identical.
                 if (!secondaryObject.Compiled && primaryObject.Compiled)
                     return NAVComparisonResultType.NotCompiled;
 
                 // Is the blob size different
+                // BLOB size is checked last and can be suppressed by ignoreBlobSize, so such
+                // objects count as Identical.
                 if ((secondaryObject.BlobSize != primaryObject.BlobSize) && !ignoreBlobSize)
                     return NAVComparisonResultType.DifferentBlobSize;
             }
